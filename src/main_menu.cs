@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class main_menu : MonoBehaviour {
+	public static int levelNo;
+}
