@@ -55,8 +55,8 @@ public static class Program
 		Run (5.3f);
 		car.SendMessage ("OnTriggerEnter", Trigger ("GloCube"));
 		car.SendMessage ("OnTriggerEnter", Trigger ("Finish"));
-		Run (1);
-		Console.WriteLine ($" gauge {car.GetComponent<ParkingScrpt> ().mySlider.value}");
+		Run (5);
+		Console.WriteLine ($" gauge {car.GetComponent<ParkingScrpt> ().mySlider.value:F2}");
 		var play = car.GetComponent<GamePlay> ();
 		play.pause ();
 		Run (1);

@@ -45,9 +45,9 @@ public class ParkingScrpt : MonoBehaviour
 
 		if (SliderInc) {
 			// The Slider clamps its value, so the gauge stays between its min and max.
-			mySlider.value += Time.timeScale * 0.2f;	
+			mySlider.value += Time.deltaTime * 0.2f;	
 		} else if (!SliderInc) {
-			mySlider.value -= Time.timeScale * 0.2f;
+			mySlider.value -= Time.deltaTime * 0.2f;
 		}
 
 	}

@@ -98,7 +98,8 @@ namespace UnityEngine
 		public static void Frame (float seconds)
 		{
 			frames++;
-			Time.time += seconds * Time.timeScale;
+			Time.deltaTime = seconds * Time.timeScale;
+			Time.time += Time.deltaTime;
 			var scripts = scene.ToArray ();
 			foreach (var script in scripts.Where (s => !s.awake)) {
 				script.awake = true;
@@ -121,7 +122,7 @@ namespace UnityEngine
 
 	public static class Time
 	{
-		public static float timeScale = 1, time;
+		public static float timeScale = 1, time, deltaTime;
 
 		internal static void Log (string text) => Console.WriteLine ($" {time:F2}s {text}");
 	}
