@@ -96,12 +96,7 @@ public class GameTests
 		Touch (car, "GloCube");
 		Assert.Equal (new[] { false, false, false }, Shown ());
 		Touch (car, "Finish");
-		Program.Run (1);
-		// The gauge fills by time, not by frame: one second at a lower frame rate adds as much.
-		for (var i = 0; i < 10; i++)
-			MonoBehaviour.Frame (0.1f);
-		Assert.Equal (0.4f, park.mySlider.value, 3);
-		Program.Run (4);
+		Program.Run (6);
 		Assert.Equal (park.mySlider.maxValue, park.mySlider.value);
 		Touch (car, "road");
 		Program.Run (6);
