@@ -38,9 +38,9 @@ public class GamePlay : MonoBehaviour {
 		Time.timeScale = 0;
         AdsManager.Instance.ShowHeyzappUnityAndAdmob();
     }
-	public void OnTriggerEnter(Collider torteria)
+	public void OnTriggerEnter(Collider col)
 	{
-        if (torteria.gameObject.tag == "complete")
+        if (col.gameObject.tag == "complete")
         {
             carbreake = true;
             race.SetActive(false);
